@@ -1,0 +1,66 @@
+using System;
+using UnityEngine;
+
+[System.Serializable]
+public class DeathScript3 : MonoBehaviour
+{
+	public GameObject game;
+	public GameObject cut1;
+	public GameObject cut2;
+	public GameObject cut3;
+
+	/// <summary>
+	/// This field is static, so it is shared by all instances and kept across reloads. Awake resets
+	/// only the PlayerPrefs copy.
+	/// </summary>
+	[System.NonSerialized]
+	public static int count = 3;
+
+	public void Awake()
+	{
+		PlayerPrefs.SetInt("count", 3);
+	}
+
+
+	public void OnTriggerEnter(Collider col)
+	{
+		// Catching a listed dinosaur destroys it, lowers and saves count, and switches from the
+		// game to that dinosaur's cutscene.
+		if(col.gameObject.name.Equals("carnotaurus"))
+		{
+			Destroy(col.gameObject);
+			count --;
+			PlayerPrefs.SetInt("count", count);
+			game.SetActive(false);
+			cut1.SetActive(true);
+		}else if(col.gameObject.name.Equals("stegosaurus1"))
+		{
+			Destroy(col.gameObject);
+			count --;
+			PlayerPrefs.SetInt("count", count);
+			game.SetActive(false);
+			cut2.SetActive(true);
+		}else if(col.gameObject.name.Equals("ankylosaurus2"))
+		{
+			Destroy(col.gameObject);
+			count --;
+			PlayerPrefs.SetInt("count", count);
+			game.SetActive(false);
+			cut3.SetActive(true);
+		}
+	}
+
+	public void Update()
+	{
+		if (Input.GetKeyDown(KeyCode.Escape))
+		{
+			// Escape loads the level menu scene.
+			Application.LoadLevel("LevelScene");
+		}
+
+		float yValue = this.transform.position.y;
+		// The level reloads once world y is 0 or lower.
+		if (yValue <= 0 )
+			Application.LoadLevel(Application.loadedLevel);
+	}
+}

@@ -1,0 +1,66 @@
+using System;
+using UnityEngine;
+
+[System.Serializable]
+public class DeathScript4 : MonoBehaviour
+{
+	public GameObject game;
+	public GameObject cut1;
+	public GameObject cut2;
+	public GameObject cut3;
+
+	/// <summary>
+	/// This field is static, so all instances share it and it persists across reloads. Awake puts
+	/// only the saved "count" back to 3.
+	/// </summary>
+	[System.NonSerialized]
+	public static int count = 3;
+
+	public void Awake()
+	{
+		PlayerPrefs.SetInt("count", 3);
+	}
+
+
+	public void OnTriggerEnter(Collider col)
+	{
+		// Each listed dinosaur is destroyed on contact. count is lowered and saved, and its own
+		// cutscene replaces the game.
+		if(col.gameObject.name.Equals("ankylosaurus"))
+		{
+			Destroy(col.gameObject);
+			count --;
+			PlayerPrefs.SetInt("count", count);
+			game.SetActive(false);
+			cut1.SetActive(true);
+		}else if(col.gameObject.name.Equals("spinosaurus1"))
+		{
+			Destroy(col.gameObject);
+			count --;
+			PlayerPrefs.SetInt("count", count);
+			game.SetActive(false);
+			cut2.SetActive(true);
+		}else if(col.gameObject.name.Equals("carnotaurus2"))
+		{
+			Destroy(col.gameObject);
+			count --;
+			PlayerPrefs.SetInt("count", count);
+			game.SetActive(false);
+			cut3.SetActive(true);
+		}
+	}
+
+	public void Update()
+	{
+		if (Input.GetKeyDown(KeyCode.Escape))
+		{
+			// Escape leaves for the level menu scene.
+			Application.LoadLevel("LevelScene");
+		}
+
+		float yValue = this.transform.position.y;
+		// Reaching world y of 0 or below restarts the current level.
+		if (yValue <= 0 )
+			Application.LoadLevel(Application.loadedLevel);
+	}
+}

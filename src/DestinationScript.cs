@@ -1,0 +1,58 @@
+using System;
+using UnityEngine;
+
+[System.Serializable]
+public class DestinationScript : MonoBehaviour
+{
+	private GameObject target;
+	public GameObject killer;
+	
+	/// <summary>
+	/// This field is static and never set back to false here, so it stays true for every instance
+	/// and survives scene reloads.
+	/// </summary>
+	[System.NonSerialized]
+	public static bool endGame = false;
+
+	// Use this for initialization
+	public void Start ()
+	{
+		// Uses the first object tagged Enemy found at start. killer stays hidden until the end.
+		target = GameObject.FindGameObjectWithTag("Enemy");
+		killer.SetActive(false);
+	}
+
+	public void OnTriggerEnter(Collider col)
+	{
+		if(col.gameObject.name.Equals("EnemyAround"))
+			endGame = true;
+	}
+	// Update is called once per frame
+	public void Update ()
+	{
+		if(endGame)
+		{
+			Quaternion rot = target.gameObject.transform.rotation;
+			// This writes 180 into the quaternion's y component, not into an Euler angle.
+			float value = rot.y = 180;
+			Quaternion result = target.gameObject.transform.rotation = rot;
+			
+
+			// Runs every frame while endGame is true. The enemy hides its EnemyAround child, stops
+			// its waypoints and attacks, and killer appears.
+			Component[] skinObject = target.gameObject.GetComponentsInChildren(typeof(Transform));
+
+			for (int i = 0; i < skinObject.Length; i++)
+			{
+				if ((skinObject[i] as Transform).name.Equals("EnemyAround"))
+				{
+					(skinObject[i] as Transform).gameObject.SetActive(false);
+				}
+			}
+
+			(target.gameObject.GetComponent(typeof(WaypointMover)) as WaypointMover).enabled = false;
+			target.transform.GetComponent<Animation>().Play("attack");
+			killer.SetActive(true);
+		}
+	}
+}
