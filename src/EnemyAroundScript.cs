@@ -44,13 +44,12 @@ public class EnemyAroundScript : MonoBehaviour
 			enemy.transform.GetComponent<Animation>().Play("run");
 			(enemy.gameObject.GetComponent(typeof(WaypointMover)) as WaypointMover).enabled = true;
 			
-			// The waypoint mover is left enabled here, so later triggers return early at the check
-			// above.
 			if (counter > countermax)
 			{
 				counter = 0;
 				move = false;
 				
+				(enemy.gameObject.GetComponent(typeof(WaypointMover)) as WaypointMover).enabled = false;
 				(enemy.gameObject.GetComponent(typeof(CapsuleCollider)) as CapsuleCollider).enabled = true;
 				enemy.transform.GetComponent<Animation>().Play("idleEat");
 			}

@@ -35,7 +35,7 @@ public class EnemyEscape : MonoBehaviour
 			move = true;
 
 			// reset the count only in level 1
-			if(Application.loadedLevelName.Equals("Level 01"))
+			if(Application.loadedLevelName.Equals("Level01"))
 				count = 0;
 		}
 
