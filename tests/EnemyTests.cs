@@ -1,13 +1,10 @@
+using System;
+using System.IO;
 using UnityEngine;
 using Xunit;
 
 public class EnemyTests
 {
-	static Collider Touching(string name)
-	{
-		return new GameObject(name, typeof(CapsuleCollider)).GetComponent<CapsuleCollider>();
-	}
-
 	[Fact]
 	public void EnemyAroundRunsFromTheDuckThenEatsAndAnswersAgain()
 	{
@@ -15,7 +12,7 @@ public class EnemyTests
 		GameObject enemy = Play.Animal("PIG");
 		EnemyAroundScript around = new GameObject("Around", typeof(AudioSource), typeof(EnemyAroundScript)).GetComponent<EnemyAroundScript>();
 		around.enemy = enemy;
-		Collider duck = Touching("Duck");
+		Collider duck = Play.Touching("Duck");
 		Play.Seconds(0.02f);
 		Assert.True(enemy.GetComponent<Animation>().IsPlaying("idleEat"));
 		Assert.False(enemy.GetComponent<WaypointMover>().enabled);
@@ -47,7 +44,7 @@ public class EnemyTests
 		EnemyEscape escape = new GameObject("Area", typeof(AudioSource), typeof(EnemyEscape)).GetComponent<EnemyEscape>();
 		escape.enemy = pig;
 		escape.GameOVer = gameOver;
-		Collider duckf = Touching("duckf");
+		Collider duckf = Play.Touching("duckf");
 		Play.Seconds(0.02f);
 
 		pig.GetComponent<CapsuleCollider>().enabled = false;
@@ -72,5 +69,93 @@ public class EnemyTests
 		Play.Seconds(0.7f);
 		Assert.True(gameOver.activeSelf);
 		Assert.True(pig.GetComponent<Animation>().IsPlaying("angry1"));
+	}
+
+	[Fact]
+	public void ChickEscapeIsCaughtByThePigOrWinsAtTheCapsule()
+	{
+		Engine.Levels("Level01");
+		ChickEscape chick = new GameObject("Chick", typeof(Animation), typeof(ThirdPersonController), typeof(ChickEscape)).GetComponent<ChickEscape>();
+		chick.GameOver = Play.Hidden("GameOver");
+		chick.GameFinish = Play.Hidden("GameFinish");
+		ThirdPersonController control = chick.GetComponent<ThirdPersonController>();
+		GameObject pig = Play.Animal("PIG");
+
+		chick.OnTriggerEnter(pig.GetComponent<CapsuleCollider>());
+		Assert.False(control.enabled);
+		Assert.True(chick.GetComponent<Animation>().IsPlaying("death"));
+		Assert.True(pig.GetComponent<Animation>().IsPlaying("getHit"));
+		Assert.False(pig.GetComponent<CapsuleCollider>().enabled);
+		Assert.False(pig.GetComponent<WaypointMover>().enabled);
+		Assert.True(chick.GameOver.activeSelf);
+		Assert.False(chick.GameFinish.activeSelf);
+
+		control.enabled = true;
+		chick.OnTriggerEnter(Play.Touching("Capsule"));
+		Assert.False(control.enabled);
+		Assert.True(chick.GetComponent<Animation>().IsPlaying("idleEat"));
+		Assert.True(chick.GameFinish.activeSelf);
+	}
+
+	[Fact]
+	public void DestinationEndsTheGameWhenTheEnemyArrives()
+	{
+		Engine.Levels("Level01");
+		DestinationScript.endGame = false;
+		GameObject enemy = Play.Animal("PIG");
+		enemy.tag = "Enemy";
+		GameObject around = enemy.GetComponentsInChildren(typeof(Transform))[1].gameObject;
+		around.AddComponent<CapsuleCollider>();
+		DestinationScript destination = new GameObject("Nest", typeof(DestinationScript)).GetComponent<DestinationScript>();
+		destination.killer = new GameObject("Killer");
+		Play.Seconds(0.02f);
+		Assert.False(destination.killer.activeSelf);
+
+		destination.OnTriggerEnter(Play.Touching("Duck"));
+		Play.Seconds(0.02f);
+		Assert.False(destination.killer.activeSelf);
+
+		destination.OnTriggerEnter(around.GetComponent<CapsuleCollider>());
+		Play.Seconds(0.02f);
+		Assert.False(around.activeSelf);
+		Assert.False(enemy.GetComponent<WaypointMover>().enabled);
+		Assert.True(enemy.GetComponent<Animation>().IsPlaying("attack"));
+		Assert.True(destination.killer.activeSelf);
+	}
+
+	[Fact]
+	public void EnemyCatchEggEndsTheGameForRatsAndSnakes()
+	{
+		Engine.Levels("Level01");
+		EnemyCatchEgg egg = new GameObject("Egg", typeof(EnemyCatchEgg)).GetComponent<EnemyCatchEgg>();
+		foreach (string name in new[] { "cat", "rat", "snake" })
+		{
+			egg.GameOver = Play.Hidden("GameOver");
+			egg.OnTriggerEnter(Play.Touching(name));
+			Assert.Equal(name != "cat", egg.GameOver.activeSelf);
+		}
+	}
+
+	[Fact]
+	public void ActiveScriptLogsGameOverOnceTheTargetIsGone()
+	{
+		Engine.Levels("Level01");
+		GameObject target = new GameObject("Egg");
+		new GameObject("Watch", typeof(ActiveScript)).GetComponent<ActiveScript>().target = target;
+		StringWriter log = new StringWriter();
+		TextWriter error = Console.Error;
+		Console.SetError(log);
+		try
+		{
+			Play.Seconds(0.05f);
+			Assert.Equal("", log.ToString());
+			UnityEngine.Object.Destroy(target);
+			Play.Seconds(0.01f);
+			Assert.Equal("Game OVer", log.ToString().Trim());
+		}
+		finally
+		{
+			Console.SetError(error);
+		}
 	}
 }

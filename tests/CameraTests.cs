@@ -1,7 +1,7 @@
 using UnityEngine;
 using Xunit;
 
-public class IntroTests
+public class CameraTests
 {
 	[Fact]
 	public void IntroShowsThenHandsTheGameToThePlayer()
@@ -47,5 +47,30 @@ public class IntroTests
 		Assert.False(cam2.enabled);
 		Assert.True(shift.Cub.GetComponent<Animation>().IsPlaying("run"));
 		Assert.True(lioness.GetComponent<WaypointMover>().enabled);
+	}
+
+	static float Distance(Vector3 a, Vector3 b)
+	{
+		Vector3 d = a + b * -1;
+		return (float)System.Math.Sqrt(d.x * d.x + d.y * d.y + d.z * d.z);
+	}
+
+	[Fact]
+	public void CameraShakesAroundItsRestPointThenStays()
+	{
+		Engine.Levels("Level01");
+		CameraShake shake = new GameObject("Camera", typeof(CameraShake)).GetComponent<CameraShake>();
+		Vector3 rest = new Vector3(1, 2, 3);
+		shake.transform.position = rest;
+		Engine.Frame(1 / 60f);
+		Assert.Equal(rest, shake.originPosition);
+		Assert.NotEqual(rest, shake.transform.position);
+		Assert.InRange(Distance(rest, shake.transform.position), 0, 0.05f);
+
+		Play.Seconds(1);
+		Assert.True(shake.shake_intensity <= 0);
+		Vector3 still = shake.transform.position;
+		Play.Seconds(0.1f);
+		Assert.Equal(still, shake.transform.position);
 	}
 }
