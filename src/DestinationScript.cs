@@ -8,8 +8,7 @@ public class DestinationScript : MonoBehaviour
 	public GameObject killer;
 	
 	/// <summary>
-	/// This field is static and never set back to false here, so it stays true for every instance
-	/// and survives scene reloads.
+	/// This field is static, so every instance shares it. Start sets it back to false on each load.
 	/// </summary>
 	[System.NonSerialized]
 	public static bool endGame = false;
@@ -20,6 +19,7 @@ public class DestinationScript : MonoBehaviour
 		// Uses the first object tagged Enemy found at start. killer stays hidden until the end.
 		target = GameObject.FindGameObjectWithTag("Enemy");
 		killer.SetActive(false);
+		endGame = false;
 	}
 
 	public void OnTriggerEnter(Collider col)

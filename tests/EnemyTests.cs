@@ -121,6 +121,13 @@ public class EnemyTests
 		Assert.False(enemy.GetComponent<WaypointMover>().enabled);
 		Assert.True(enemy.GetComponent<Animation>().IsPlaying("attack"));
 		Assert.True(destination.killer.activeSelf);
+
+		Application.LoadLevel(0);
+		Play.Animal("PIG").tag = "Enemy";
+		destination = new GameObject("Nest", typeof(DestinationScript)).GetComponent<DestinationScript>();
+		destination.killer = new GameObject("Killer");
+		Play.Seconds(0.02f);
+		Assert.False(destination.killer.activeSelf);
 	}
 
 	[Fact]
