@@ -25,6 +25,10 @@ public class CameraShake : MonoBehaviour
 			// Decay is per frame, not per second. From 0.05 at 0.001 per frame, the shake lasts
 			// about 50 frames.
 			shake_intensity -= shake_decay;
+			if(shake_intensity <= 0){
+				transform.position = originPosition;
+				transform.rotation = originRotation;
+			}
 		}
 	}
 				

@@ -10,14 +10,14 @@ public class DeathScript1 : MonoBehaviour
 	public GameObject cut3;
 
 	/// <summary>
-	/// This field is static, so every instance shares it and it keeps its value across scene
-	/// reloads. Awake resets only the saved "count", not this field.
+	/// This field is static, so every instance shares it. Awake resets it and the saved "count" to 3.
 	/// </summary>
 	[System.NonSerialized]
 	public static int count = 3;
 
 	public void Awake()
 	{
+		count = 3;
 		PlayerPrefs.SetInt("count", 3);
 	}
 

@@ -10,14 +10,14 @@ public class DeathScript2 : MonoBehaviour
 	public GameObject cut3;
 
 	/// <summary>
-	/// This field is static, so it is shared by all instances and survives scene reloads. Awake
-	/// resets only the saved "count" to 3.
+	/// This field is static, so every instance shares it. Awake resets it and the saved "count" to 3.
 	/// </summary>
 	[System.NonSerialized]
 	public static int count = 3;
 
 	public void Awake()
 	{
+		count = 3;
 		PlayerPrefs.SetInt("count", 3);
 	}
 

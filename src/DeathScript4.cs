@@ -10,14 +10,14 @@ public class DeathScript4 : MonoBehaviour
 	public GameObject cut3;
 
 	/// <summary>
-	/// This field is static, so all instances share it and it persists across reloads. Awake puts
-	/// only the saved "count" back to 3.
+	/// This field is static, so every instance shares it. Awake resets it and the saved "count" to 3.
 	/// </summary>
 	[System.NonSerialized]
 	public static int count = 3;
 
 	public void Awake()
 	{
+		count = 3;
 		PlayerPrefs.SetInt("count", 3);
 	}
 
