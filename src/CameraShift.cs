@@ -25,7 +25,7 @@ public class CameraShift : MonoBehaviour
 		// Touch control stays off during the intro. Awake runs before any Start, so it never
 		// starts enabled.
 		if( CF.gameObject != null)
-			(CF.GetComponent(typeof(TouchController)) as TouchController).enabled = false;
+			CF.GetComponent<TouchController>().enabled = false;
 	}
 
 	public void Start()
@@ -34,14 +34,14 @@ public class CameraShift : MonoBehaviour
 		if( Lioness.gameObject != null)
 		{
 			Lioness.transform.GetComponent<Animation>().Play("idle");
-			(Lioness.GetComponent(typeof(WaypointMover)) as WaypointMover).enabled = false;
+			Lioness.GetComponent<WaypointMover>().enabled = false;
 		}
 		
 
 		if( Cub.gameObject != null)
 		{
 			Cub.transform.GetComponent<Animation>().Play("idle");
-			(Cub.GetComponent(typeof(WaypointMover)) as WaypointMover).enabled = false;
+			Cub.GetComponent<WaypointMover>().enabled = false;
 		}
 	}
 
@@ -57,8 +57,8 @@ public class CameraShift : MonoBehaviour
 		{
 			// After timer seconds, touch control and the player camera come on, the intro camera
 			// goes off, and both animals start running their waypoints.
-			if((CF.GetComponent(typeof(TouchController)) as TouchController).enabled == false)
-				(CF.GetComponent(typeof(TouchController)) as TouchController).enabled = true;
+			if(CF.GetComponent<TouchController>().enabled == false)
+				CF.GetComponent<TouchController>().enabled = true;
 			
 			cam2.enabled = false;
 			if(cam1.gameObject != null)
@@ -67,13 +67,13 @@ public class CameraShift : MonoBehaviour
 			if(Lioness.gameObject != null)
 			{
 				Lioness.transform.GetComponent<Animation>().Play("run");
-				(Lioness.GetComponent(typeof(WaypointMover)) as WaypointMover).enabled = true;
+				Lioness.GetComponent<WaypointMover>().enabled = true;
 			}
 			
 			if(Cub.gameObject  != null)
 			{
 				Cub.transform.GetComponent<Animation>().Play("run");
-				(Cub.GetComponent(typeof(WaypointMover)) as WaypointMover).enabled = true;
+				Cub.GetComponent<WaypointMover>().enabled = true;
 			}
 			
 			// Deactivating stops FixedUpdate right away, before Destroy takes effect at the end of

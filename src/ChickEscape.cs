@@ -16,13 +16,13 @@ public class ChickEscape : MonoBehaviour
 		{
 			// when pig catch player
 			// player die
-			(this.GetComponent(typeof(ThirdPersonController)) as ThirdPersonController).enabled = false;
+			this.GetComponent<ThirdPersonController>().enabled = false;
 			this.GetComponent<Animation>().Play("death");
 
 			// pig attack player
 			col.gameObject.GetComponent<Animation>().Play("getHit");
-			(col.GetComponent(typeof(CapsuleCollider)) as CapsuleCollider).enabled = false;
-			(col.GetComponent(typeof(WaypointMover)) as WaypointMover).enabled = false;
+			col.GetComponent<CapsuleCollider>().enabled = false;
+			col.GetComponent<WaypointMover>().enabled = false;
 
 			// gameover
 			if(GameOver.gameObject != null)
@@ -31,7 +31,7 @@ public class ChickEscape : MonoBehaviour
 		else if(col.gameObject.name.Equals("Capsule"))
 		{
 			// when player get to the end win
-			(this.GetComponent (typeof (ThirdPersonController)) as ThirdPersonController).enabled = false;
+			this.GetComponent<ThirdPersonController>().enabled = false;
 			// Reaching Capsule is the win: control stops, the idle eat plays and the finish screen
 			// shows.
 			this.GetComponent<Animation>().Play("idleEat");

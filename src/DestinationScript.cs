@@ -40,17 +40,17 @@ public class DestinationScript : MonoBehaviour
 
 			// Runs every frame while endGame is true. The enemy hides its EnemyAround child, stops
 			// its waypoints and attacks, and killer appears.
-			Component[] skinObject = target.gameObject.GetComponentsInChildren(typeof(Transform));
+			Transform[] skinObject = target.gameObject.GetComponentsInChildren<Transform>();
 
 			for (int i = 0; i < skinObject.Length; i++)
 			{
-				if ((skinObject[i] as Transform).name.Equals("EnemyAround"))
+				if (skinObject[i].name.Equals("EnemyAround"))
 				{
-					(skinObject[i] as Transform).gameObject.SetActive(false);
+					skinObject[i].gameObject.SetActive(false);
 				}
 			}
 
-			(target.gameObject.GetComponent(typeof(WaypointMover)) as WaypointMover).enabled = false;
+			target.gameObject.GetComponent<WaypointMover>().enabled = false;
 			target.transform.GetComponent<Animation>().Play("attack");
 			killer.SetActive(true);
 		}

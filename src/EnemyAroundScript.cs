@@ -12,13 +12,13 @@ public class EnemyAroundScript : MonoBehaviour
 	public void Start()
 	{
 		enemy.transform.GetComponent<Animation>().Play("idleEat");
-		(enemy.gameObject.GetComponent(typeof(WaypointMover)) as WaypointMover).enabled = false;
+		enemy.gameObject.GetComponent<WaypointMover>().enabled = false;
 	}
 	
 	public void OnTriggerEnter(Collider col)
 	{
 		// Triggers are ignored while the enemy's waypoint movement is on.
-		if((enemy.gameObject.GetComponent(typeof(WaypointMover)) as WaypointMover).enabled == true)
+		if(enemy.gameObject.GetComponent<WaypointMover>().enabled == true)
 			return;
 		
 		if(col.gameObject.name.Equals("Duck"))
@@ -42,15 +42,15 @@ public class EnemyAroundScript : MonoBehaviour
 			counter = counter += Time.deltaTime;
 			
 			enemy.transform.GetComponent<Animation>().Play("run");
-			(enemy.gameObject.GetComponent(typeof(WaypointMover)) as WaypointMover).enabled = true;
+			enemy.gameObject.GetComponent<WaypointMover>().enabled = true;
 			
 			if (counter > countermax)
 			{
 				counter = 0;
 				move = false;
 				
-				(enemy.gameObject.GetComponent(typeof(WaypointMover)) as WaypointMover).enabled = false;
-				(enemy.gameObject.GetComponent(typeof(CapsuleCollider)) as CapsuleCollider).enabled = true;
+				enemy.gameObject.GetComponent<WaypointMover>().enabled = false;
+				enemy.gameObject.GetComponent<CapsuleCollider>().enabled = true;
 				enemy.transform.GetComponent<Animation>().Play("idleEat");
 			}
 		}

@@ -16,7 +16,7 @@ public class EnemyEscape : MonoBehaviour
 	public void Start()
 	{
 		enemy.transform.GetComponent<Animation>().Play("idleEat");
-		(enemy.gameObject.GetComponent(typeof(WaypointMover)) as WaypointMover).enabled = false;
+		enemy.gameObject.GetComponent<WaypointMover>().enabled = false;
 	}
 
 	/// <summary>
@@ -58,7 +58,7 @@ public class EnemyEscape : MonoBehaviour
 			counter = counter +=  Time.deltaTime;
 
 			enemy.transform.GetComponent<Animation>().Play("run");
-			(enemy.gameObject.GetComponent(typeof(WaypointMover)) as WaypointMover).enabled = true;
+			enemy.gameObject.GetComponent<WaypointMover>().enabled = true;
 			
 			if (counter > countermax)
 			{
@@ -67,8 +67,8 @@ public class EnemyEscape : MonoBehaviour
 				counter = 0;
 				move = false;
 
-				(enemy.gameObject.GetComponent(typeof(WaypointMover)) as WaypointMover).enabled = false;
-				(enemy.gameObject.GetComponent(typeof(CapsuleCollider)) as CapsuleCollider).enabled = true;
+				enemy.gameObject.GetComponent<WaypointMover>().enabled = false;
+				enemy.gameObject.GetComponent<CapsuleCollider>().enabled = true;
 				enemy.transform.GetComponent<Animation>().Play("idleEat");
 
 			}

@@ -75,17 +75,17 @@ public class OldDeath : MonoBehaviour
 		{
 			Time.timeScale = 1;
 			kill = false;
-			(target.GetComponent(typeof(WaypointMover)) as WaypointMover).enabled = false;
+			target.GetComponent<WaypointMover>().enabled = false;
 			audio1.Play();
-			(target.gameObject.GetComponent(typeof(CapsuleCollider)) as CapsuleCollider).enabled = false;
+			target.gameObject.GetComponent<CapsuleCollider>().enabled = false;
 			Instantiate(blood, new Vector3(target.transform.position.x, target.transform.position.y, target.transform.position.z), target.gameObject.transform.localRotation);
-			Component[] skinObject = target.gameObject.GetComponentsInChildren(typeof(Transform));
+			Transform[] skinObject = target.gameObject.GetComponentsInChildren<Transform>();
 
 			for (int i = 0; i < skinObject.Length; i++)
 			{
-				if ((skinObject[i] as Transform).name.Equals("EnemyAround"))
+				if (skinObject[i].name.Equals("EnemyAround"))
 				{
-					(skinObject[i] as Transform).gameObject.SetActive(false);
+					skinObject[i].gameObject.SetActive(false);
 				}
 			}
 

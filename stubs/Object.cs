@@ -112,10 +112,10 @@ namespace UnityEngine
 		}
 
 		// The matching components of this object and of its active children, all the way down.
-		public Component[] GetComponentsInChildren(Type type)
+		public T[] GetComponentsInChildren<T>()
 		{
-			return components.Where(type.IsInstanceOfType)
-				.Concat(transform.children.Where(c => c.gameObject.activeSelf).SelectMany(c => c.gameObject.GetComponentsInChildren(type)))
+			return components.OfType<T>()
+				.Concat(transform.children.Where(c => c.gameObject.activeSelf).SelectMany(c => c.gameObject.GetComponentsInChildren<T>()))
 				.ToArray();
 		}
 
@@ -144,11 +144,6 @@ namespace UnityEngine
 		}
 
 		internal override bool dead { get { return destroyed || gameObject.dead; } }
-
-		public Component GetComponent(Type type)
-		{
-			return gameObject.GetComponent(type);
-		}
 
 		public T GetComponent<T>()
 		{

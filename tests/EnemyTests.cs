@@ -104,7 +104,7 @@ public class EnemyTests
 		DestinationScript.endGame = false;
 		GameObject enemy = Play.Animal("PIG");
 		enemy.tag = "Enemy";
-		GameObject around = enemy.GetComponentsInChildren(typeof(Transform))[1].gameObject;
+		GameObject around = enemy.GetComponentsInChildren<Transform>()[1].gameObject;
 		around.AddComponent<CapsuleCollider>();
 		DestinationScript destination = new GameObject("Nest", typeof(DestinationScript)).GetComponent<DestinationScript>();
 		destination.killer = new GameObject("Killer");

@@ -41,7 +41,7 @@ public class HuntTests
 		Assert.True(zebra.GetComponent<Animation>().IsPlaying("death"));
 		Assert.False(zebra.GetComponent<CapsuleCollider>().enabled);
 		Assert.False(zebra.GetComponent<WaypointMover>().enabled);
-		Assert.Single(zebra.GetComponentsInChildren(typeof(Transform)));
+		Assert.Single(zebra.GetComponentsInChildren<Transform>());
 		Assert.True(zebra != null);
 		Assert.Equal(100, PlayerPrefs.GetInt("score", 0));
 		Assert.Equal(150, PlayerPrefs.GetInt("highscore", 0));
