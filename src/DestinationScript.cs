@@ -34,8 +34,8 @@ public class DestinationScript : MonoBehaviour
 		{
 			Quaternion rot = target.gameObject.transform.rotation;
 			// This writes 180 into the quaternion's y component, not into an Euler angle.
-			float value = rot.y = 180;
-			Quaternion result = target.gameObject.transform.rotation = rot;
+			rot.y = 180;
+			target.gameObject.transform.rotation = rot;
 			
 
 			// Runs every frame while endGame is true. The enemy hides its EnemyAround child, stops

@@ -39,7 +39,7 @@ public class EnemyAroundScript : MonoBehaviour
 		// While move is set, the enemy runs its waypoints until countermax seconds pass.
 		if (move == true)
 		{
-			counter = counter += Time.deltaTime;
+			counter += Time.deltaTime;
 			
 			enemy.transform.GetComponent<Animation>().Play("run");
 			enemy.gameObject.GetComponent<WaypointMover>().enabled = true;

@@ -55,7 +55,7 @@ public class EnemyEscape : MonoBehaviour
 		
 		if (move == true)
 		{
-			counter = counter +=  Time.deltaTime;
+			counter += Time.deltaTime;
 
 			enemy.transform.GetComponent<Animation>().Play("run");
 			enemy.gameObject.GetComponent<WaypointMover>().enabled = true;

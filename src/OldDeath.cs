@@ -78,7 +78,7 @@ public class OldDeath : MonoBehaviour
 			target.GetComponent<WaypointMover>().enabled = false;
 			audio1.Play();
 			target.gameObject.GetComponent<CapsuleCollider>().enabled = false;
-			Instantiate(blood, new Vector3(target.transform.position.x, target.transform.position.y, target.transform.position.z), target.gameObject.transform.localRotation);
+			Instantiate(blood, target.transform.position, target.gameObject.transform.localRotation);
 			Transform[] skinObject = target.gameObject.GetComponentsInChildren<Transform>();
 
 			for (int i = 0; i < skinObject.Length; i++)
