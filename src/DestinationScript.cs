@@ -40,13 +40,13 @@ public class DestinationScript : MonoBehaviour
 
 			// Runs every frame while endGame is true. The enemy hides its EnemyAround child, stops
 			// its waypoints and attacks, and killer appears.
-			Transform[] skinObject = target.gameObject.GetComponentsInChildren<Transform>();
+			Transform[] children = target.gameObject.GetComponentsInChildren<Transform>();
 
-			for (int i = 0; i < skinObject.Length; i++)
+			for (int i = 0; i < children.Length; i++)
 			{
-				if (skinObject[i].name.Equals("EnemyAround"))
+				if (children[i].name.Equals("EnemyAround"))
 				{
-					skinObject[i].gameObject.SetActive(false);
+					children[i].gameObject.SetActive(false);
 				}
 			}
 

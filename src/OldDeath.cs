@@ -79,13 +79,13 @@ public class OldDeath : MonoBehaviour
 			audio1.Play();
 			target.gameObject.GetComponent<CapsuleCollider>().enabled = false;
 			Instantiate(blood, target.transform.position, target.gameObject.transform.localRotation);
-			Transform[] skinObject = target.gameObject.GetComponentsInChildren<Transform>();
+			Transform[] children = target.gameObject.GetComponentsInChildren<Transform>();
 
-			for (int i = 0; i < skinObject.Length; i++)
+			for (int i = 0; i < children.Length; i++)
 			{
-				if (skinObject[i].name.Equals("EnemyAround"))
+				if (children[i].name.Equals("EnemyAround"))
 				{
-					skinObject[i].gameObject.SetActive(false);
+					children[i].gameObject.SetActive(false);
 				}
 			}
 
